@@ -1,0 +1,16 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Gender constants.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown is first, so it is the enum's default value.
+        /// </summary>
+        Unknown,
+        Male,
+        Female
+        
+    }
+}
