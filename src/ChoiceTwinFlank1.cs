@@ -15,8 +15,8 @@ public class ChoiceTwinFlank1 : MonoBehaviour
 
     public void ButtonOctoTank()
     {
-        // The flag set here is Fighter, while the upgrade id is 25.
-        _MainTank.GetComponent<MainTank>().Fighter = true;
+        // Sets OctoTank, which MainTankFire reads under FlankGuard and TwinFlank, with upgrade id 25.
+        _MainTank.GetComponent<MainTank>().OctoTank = true;
         _MainTank.GetComponent<MainTank>().UpgradeGun(25);
         GetComponentInParent<UIControl>().checkChoiceGun = false;
         GetComponentInParent<UIControl>().checkLevel45 = true;
@@ -25,8 +25,8 @@ public class ChoiceTwinFlank1 : MonoBehaviour
 
     public void ButtonTripleTwin()
     {
-        _MainTank.GetComponent<MainTank>().Booster = true;
-        // The flag set here is Booster, with upgrade id 26.
+        _MainTank.GetComponent<MainTank>().TripleTwin = true;
+        // Sets TripleTwin, with upgrade id 26.
         _MainTank.GetComponent<MainTank>().UpgradeGun(26);
         GetComponentInParent<UIControl>().checkChoiceGun = false;
         // Records the 45 tier before the menu hides.
