@@ -89,6 +89,8 @@ namespace UnityEngine
 
         public static void Step()
         {
+            // Destroys that the host's input (a button) asked for between steps end with that frame.
+            DestroysDue();
             stepCount++;
             Clock += FixedDeltaTime;
             float dt = FixedDeltaTime;
@@ -124,6 +126,16 @@ namespace UnityEngine
             Visibility();
 
             // 8. Pending Destroys, then a pending LoadLevel.
+            DestroysDue();
+            CrossPlatformInputManager.EndStep();
+            if (loadPending)
+            {
+                Load(builder);
+            }
+        }
+
+        private static void DestroysDue()
+        {
             foreach ((Object target, double due) in destroys.ToArray())
             {
                 if (Clock >= due - Epsilon)
@@ -134,11 +146,6 @@ namespace UnityEngine
             }
             objects.RemoveAll(go => go.destroyed);
             seen.RemoveWhere(renderer => renderer.destroyed);
-            CrossPlatformInputManager.EndStep();
-            if (loadPending)
-            {
-                Load(builder);
-            }
         }
 
         internal static void Register(GameObject go)
