@@ -114,8 +114,8 @@ public class Enemy : MonoBehaviour
     }
     void FixedUpdate()
     {
-        // Strictly below zero here. Visible() uses <= 0 for the same removal.
-        if (CurrentHealth < 0)
+        // A tank at zero health or below is removed, as in Visible().
+        if (CurrentHealth <= 0)
         {
             CheckHealth();
         }

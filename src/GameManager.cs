@@ -59,7 +59,7 @@ public class GameManager : MonoBehaviour
             return _totalPoint >= 10;
         if (_totalPoint >= (10 + 7 * Mathf.Pow(_level + 1, 2)) && _totalPoint >= 38 && _totalPoint < 1585)
             return true;
-        if (_totalPoint >= 1585 && _totalPoint >= (35 * Mathf.Pow(_level + 1, 2) - 6290) && _totalPoint < 25200)
+        if (_totalPoint >= 1585 && _totalPoint >= (35 * Mathf.Pow(_level + 1, 2) - 6290) && _totalPoint < 25210)
             return true;
         if (_totalPoint >= 25210 && _totalPoint >= (111 * Mathf.Pow(_level + 1, 2) - 74690) && _totalPoint < 150085)
             return true;

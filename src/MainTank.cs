@@ -921,7 +921,7 @@ public class MainTank : MonoBehaviour
 			}
 			UpgradeTank.GetComponent<UpgradeTank> ().CalculatorTextPoint ();
 			CheckLevel ();	
-		} else if (TotalPoint >= 1585 && TotalPoint >= (35 * Mathf.Pow (level + 1, 2) - 6290) && TotalPoint < 25200) {		
+		} else if (TotalPoint >= 1585 && TotalPoint >= (35 * Mathf.Pow (level + 1, 2) - 6290) && TotalPoint < 25210) {		
 			level = level + 1;
 			UILevelPlayer.GetComponent<UILevelPlayer> ().ShowLevel (level); 
 			if (!UI.checkChoiceGun && level <= 80) {

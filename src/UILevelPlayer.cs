@@ -31,7 +31,7 @@ public class UILevelPlayer : MonoBehaviour
             CurrentPoint = _totalPoint - (10 + 7 * Mathf.Pow(_level, 2f));
             MaxPoint = 14 * _level + 7;
         }
-        else if (_totalPoint >= 1585 && _totalPoint < 25200)
+        else if (_totalPoint >= 1585 && _totalPoint < 25210)
         {
             CurrentPoint = _totalPoint - ((35 * Mathf.Pow(_level, 2f) - 6290));
             MaxPoint = 70 * _level + 35;
