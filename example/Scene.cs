@@ -349,7 +349,7 @@ public static class Scene
     {
         GameObject bar = Child(parent, name);
         bar.transform.localPosition = new Vector3(0f, -1f, 0f);
-        bar.transform.localScale = new Vector3(2f, 0.25f, 1f);
+        bar.transform.localScale = new Vector3(1f, 0.25f, 1f);
         bar.AddComponent<SpriteRenderer>();
         bar.SetActive(false);
         return bar;

@@ -1257,9 +1257,9 @@ public class MainTank : MonoBehaviour
 	{
 		// restart load current scene
 		Application.LoadLevel (Application.loadedLevel);
-		// The high score is stored under the tank's own name. The check compares against the score
-		// saved under the last stored name.
-		if (TotalPoint > PlayerPrefs.GetInt (PlayerPrefs.GetString ("name"))) {
+		// The high score is stored under the tank's own name, and compared against the score saved
+		// under that name.
+		if (TotalPoint > PlayerPrefs.GetInt (transform.name)) {
 			PlayerPrefs.SetInt (transform.name, TotalPoint);
 		}
 		// The current name is recorded so that the next death compares against this entry.

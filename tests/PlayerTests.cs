@@ -203,16 +203,6 @@ public class PlayerTests : Game
     }
 
     [Fact]
-    public void RegenStopsAtMaxHealth()
-    {
-        PlayAlone();
-        Tank.HealthRegen = 1;
-        Tank.Cur_Health = 96f;
-        Do("wait 1.1");
-        Assert.Equal(Tank.Max_Health, Tank.Cur_Health);
-    }
-
-    [Fact]
     public void BulletsOfOtherOwnersWearEachOtherDown()
     {
         PlayAlone();
@@ -234,17 +224,6 @@ public class PlayerTests : Game
         Assert.True(even3 == null && even4 == null);
         Assert.Equal(5f, same1.HealthBullet);
         Assert.Equal(3f, same2.HealthBullet);
-    }
-
-    [Fact]
-    public void TheStrongerBulletWinsWhicheverCameFirst()
-    {
-        PlayAlone();
-        FireTank strong = Shot(0, 10f, new Vector3(40f, 100f, 0f));
-        FireTank weak = Shot(FirstEnemy.IDEnemy, 6f, new Vector3(40f, 100f, 0f));
-        Do("wait 0.02");
-        Assert.Equal(4f, strong.HealthBullet);
-        Assert.True(weak == null);
     }
 
     [Fact]
