@@ -167,7 +167,7 @@ public class ProgressTests : Game
         FireTank[] shots = GameObject.FindGameObjectsWithTag("FireEnemy").Select(b => b.GetComponent<FireTank>())
             .Where(b => b.IDFire == enemy.IDEnemy).ToArray();
         Assert.NotEmpty(shots);
-        Assert.All(shots, b => Assert.True(Vector2.Angle(b.speed, Player.transform.position - b.posStart) < 5f));
+        Assert.All(shots, b => Assert.True(Vector3.Angle(b.speed, Player.transform.position - b.posStart) < 5f));
         Do("wait 0.4");
         Assert.True(Tank.Cur_Health < Tank.Max_Health);
     }
@@ -187,13 +187,13 @@ public class ProgressTests : Game
         hit.IDFire = other.IDEnemy;
         hit.Damage = 1;
         Do("wait 0.04");
-        Assert.True(Vector2.Angle(target.speedFire, other.transform.position - target.transform.position) < 5f);
+        Assert.True(Vector3.Angle(target.speedFire, other.transform.position - target.transform.position) < 5f);
 
         hit = Object.Instantiate(Tank.Fire, target.transform.position, Quaternion.identity).GetComponent<FireTank>();
         hit.IDFire = Tank.IDPlayer;
         hit.Damage = 1;
         Do("wait 0.04");
-        Assert.True(Vector2.Angle(target.speedFire, Player.transform.position - target.transform.position) < 5f);
+        Assert.True(Vector3.Angle(target.speedFire, Player.transform.position - target.transform.position) < 5f);
     }
 
     [Fact]

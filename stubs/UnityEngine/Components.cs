@@ -66,13 +66,9 @@ namespace UnityEngine
             }
         }
 
-        public static int GetInt(string key) => GetInt(key, 0);
+        public static int GetInt(string key) => Entries.TryGetValue(key ?? "", out object v) && v is int i ? i : 0;
 
-        public static int GetInt(string key, int defaultValue) => Entries.TryGetValue(key ?? "", out object v) && v is int i ? i : defaultValue;
-
-        public static string GetString(string key) => GetString(key, "");
-
-        public static string GetString(string key, string defaultValue) => Entries.TryGetValue(key ?? "", out object v) && v is string s ? s : defaultValue;
+        public static string GetString(string key) => Entries.TryGetValue(key ?? "", out object v) && v is string s ? s : "";
 
         public static void SetInt(string key, int value)
         {
@@ -86,13 +82,7 @@ namespace UnityEngine
             Save();
         }
 
-        public static void DeleteAll()
-        {
-            Entries.Clear();
-            Save();
-        }
-
-        public static void Save()
+        private static void Save()
         {
             var text = new StringBuilder();
             foreach (KeyValuePair<string, object> entry in Entries)
@@ -166,8 +156,6 @@ namespace UnityEngine
 
         public static void LoadLevel(int index) => SceneRunner.RequestLoad();
 
-        public static void LoadLevel(string name) => SceneRunner.RequestLoad();
-
         public static void OpenURL(string url) => Console.Out.WriteLine("OpenURL: " + url);
     }
 }
@@ -216,8 +204,6 @@ namespace UnityStandardAssets.CrossPlatformInput
     {
         private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         private static readonly HashSet<string> held = new HashSet<string>();
-        private static readonly HashSet<string> pressed = new HashSet<string>();
-        private static readonly HashSet<string> released = new HashSet<string>();
 
         public static float GetAxis(string name) => axes.TryGetValue(name, out float value) ? value : 0f;
 
@@ -225,32 +211,9 @@ namespace UnityStandardAssets.CrossPlatformInput
 
         public static bool GetButton(string name) => held.Contains(name);
 
-        // True during the step after the button went down (or up).
-        public static bool GetButtonDown(string name) => pressed.Contains(name);
-
-        public static bool GetButtonUp(string name) => released.Contains(name);
-
         // The button is held from now on.
-        public static void SetButtonDown(string name)
-        {
-            if (held.Add(name))
-            {
-                pressed.Add(name);
-            }
-        }
+        public static void SetButtonDown(string name) => held.Add(name);
 
-        public static void SetButtonUp(string name)
-        {
-            if (held.Remove(name))
-            {
-                released.Add(name);
-            }
-        }
-
-        internal static void EndStep()
-        {
-            pressed.Clear();
-            released.Clear();
-        }
+        public static void SetButtonUp(string name) => held.Remove(name);
     }
 }

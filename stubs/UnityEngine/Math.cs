@@ -15,16 +15,9 @@ namespace UnityEngine
         }
 
         public static Vector2 zero => new Vector2(0f, 0f);
-        public static Vector2 one => new Vector2(1f, 1f);
-        public static Vector2 up => new Vector2(0f, 1f);
-        public static Vector2 right => new Vector2(1f, 0f);
 
         public float sqrMagnitude => x * x + y * y;
         public float magnitude => (float)Math.Sqrt(x * x + y * y);
-        public Vector2 normalized => magnitude > 1e-5f ? this / magnitude : zero;
-
-        public static float Angle(Vector2 from, Vector2 to) => Vector3.Angle(from, to);
-        public static float Distance(Vector2 a, Vector2 b) => (a - b).magnitude;
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
         public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
@@ -266,16 +259,9 @@ namespace UnityEngine
 
         public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int value) => Math.Abs(value);
         public static float Cos(float f) => (float)Math.Cos(f);
-        public static float Sin(float f) => (float)Math.Sin(f);
-        public static float Sqrt(float f) => (float)Math.Sqrt(f);
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
-        public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Max(float a, float b) => a > b ? a : b;
-        public static int Max(int a, int b) => a > b ? a : b;
-        public static float Min(float a, float b) => a < b ? a : b;
-        public static int Min(int a, int b) => a < b ? a : b;
     }
 
     public static class Random
@@ -288,7 +274,7 @@ namespace UnityEngine
         }
 
         // A number from 0 to 1, both ends included.
-        public static float value => (float)(generator.Next() / (double)(int.MaxValue - 1));
+        private static float value => (float)(generator.Next() / (double)(int.MaxValue - 1));
 
         public static float Range(float min, float max) => min + (max - min) * value;
 
@@ -299,9 +285,5 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => SceneRunner.FixedDeltaTime;
-        public static float fixedDeltaTime => SceneRunner.FixedDeltaTime;
-
-        // Seconds of game time run so far (each step adds the fixed step).
-        public static float time => (float)SceneRunner.Clock;
     }
 }

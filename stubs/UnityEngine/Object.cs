@@ -28,10 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original) => Clone(original, false, Vector3.zero, Quaternion.identity);
-
-        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, false, Vector3.zero, Quaternion.identity);
-
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, true, position, rotation);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
@@ -133,7 +129,7 @@ namespace UnityEngine
             return copy;
         }
 
-        // Engine components copy all their settings; scripts copy their public and [SerializeField] fields.
+        // Engine components copy all their settings; scripts copy their public fields.
         private static void CopySettings(Component from, Component to, Func<object, object> remap)
         {
             if (from is Behaviour behaviour)
@@ -146,7 +142,7 @@ namespace UnityEngine
                 bool engine = t.Assembly == typeof(Object).Assembly;
                 foreach (FieldInfo field in t.GetFields(Declared))
                 {
-                    bool serialized = (field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsInitOnly && !field.IsDefined(typeof(NonSerializedAttribute));
+                    bool serialized = field.IsPublic && !field.IsInitOnly;
                     if (engine || serialized)
                     {
                         field.SetValue(to, remap(field.GetValue(from)));
@@ -296,24 +292,6 @@ namespace UnityEngine
             return default;
         }
 
-        // This object first, then its descendants, depth first.
-        public T GetComponentInChildren<T>()
-        {
-            T found = GetComponent<T>();
-            if (found is not null)
-            {
-                return found;
-            }
-            foreach (Transform child in transform.children)
-            {
-                found = child.GetComponentInChildren<T>();
-                if (found is not null)
-                {
-                    return found;
-                }
-            }
-            return default;
-        }
     }
 
     // World values are made from the local ones: a parent's move, turn and scale carry its children.
@@ -342,19 +320,13 @@ namespace UnityEngine
 
         public Vector3 up => rotation * Vector3.up;
 
-        public Vector3 right => rotation * Vector3.right;
-
         public Transform parent
         {
             get => parentTransform;
             set => SetParent(value, true);
         }
 
-        public int childCount => children.Count;
-
         public Transform GetChild(int index) => children[index];
-
-        public void SetParent(Transform parent) => SetParent(parent, true);
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {
@@ -431,8 +403,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => SceneRunner.StartCoroutine(this, routine);
 
-        public void StopAllCoroutines() => SceneRunner.StopCoroutines(c => ReferenceEquals(c, this));
-
         // Calls the named method (any visibility) after the given seconds.
         public void Invoke(string methodName, float time) => SceneRunner.Invoke(this, methodName, time);
     }
@@ -451,25 +421,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds)
         {
             this.seconds = seconds;
-        }
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
-
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class HideInInspector : Attribute
-    {
-    }
-
-    // No effect here.
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed class RequireComponent : Attribute
-    {
-        public RequireComponent(params Type[] types)
-        {
         }
     }
 }

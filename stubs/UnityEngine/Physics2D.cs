@@ -19,19 +19,16 @@ namespace UnityEngine
         // Linear damping: each step velocity is multiplied by 1 / (1 + step * drag).
         public float drag { get; set; }
 
-        public float mass { get; set; } = 1f;
-
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
             float scale = mode == ForceMode2D.Impulse ? 1f : SceneRunner.FixedDeltaTime;
-            velocity += force / mass * scale;
+            velocity += force * scale;
         }
     }
 
     public class Collider2D : Behaviour
     {
         public bool isTrigger { get; set; }
-        public Vector2 offset { get; set; }
 
         // The Rigidbody2D on this object or on the nearest ancestor that has one.
         public Rigidbody2D attachedRigidbody => GetComponentInParent<Rigidbody2D>();
@@ -39,7 +36,7 @@ namespace UnityEngine
         // The collider's outline in the world: a circle (radius > 0) or an axis-aligned box.
         internal virtual Shape GetShape() => default;
 
-        internal Vector2 WorldCenter => transform.position + transform.rotation * Vector3.Mul(offset, transform.lossyScale);
+        internal Vector2 WorldCenter => transform.position;
 
         internal struct Shape
         {

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityStandardAssets.CrossPlatformInput;
 
 namespace UnityEngine
 {
@@ -127,7 +126,6 @@ namespace UnityEngine
 
             // 8. Pending Destroys, then a pending LoadLevel.
             DestroysDue();
-            CrossPlatformInputManager.EndStep();
             if (loadPending)
             {
                 Load(builder);
