@@ -128,7 +128,8 @@ public static class Commands
     }
 
     /// <summary>
-    /// Prints each active Text and TextMesh, then each sprite in the main camera's view.
+    /// Prints each active Text, and each TextMesh in the main camera's view; then each sprite in
+    /// that view.
     /// </summary>
     static void Show(TextWriter output)
     {
@@ -144,34 +145,33 @@ public static class Commands
                 output.WriteLine(obj.name + ": " + text.text);
             }
             TextMesh mesh = obj.GetComponent<TextMesh>();
-            if (mesh != null)
+            if (mesh != null && InView(obj))
             {
                 output.WriteLine(obj.name + ": " + mesh.text);
             }
         }
-
-        Camera camera = Camera.main;
-        if (camera == null)
-        {
-            return;
-        }
-        Vector3 center = camera.transform.position;
-        float halfHeight = camera.orthographicSize;
-        float halfWidth = halfHeight * camera.aspect;
         foreach (GameObject obj in SceneRunner.Objects)
         {
-            if (!obj.activeInHierarchy || obj.GetComponent<SpriteRenderer>() == null)
+            if (obj.activeInHierarchy && obj.GetComponent<SpriteRenderer>() != null && InView(obj))
             {
-                continue;
-            }
-            Vector3 position = obj.transform.position;
-            Vector3 scale = obj.transform.lossyScale;
-            if (Mathf.Abs(position.x - center.x) <= halfWidth + Mathf.Abs(scale.x) / 2f
-                && Mathf.Abs(position.y - center.y) <= halfHeight + Mathf.Abs(scale.y) / 2f)
-            {
+                Vector3 position = obj.transform.position;
+                Vector3 scale = obj.transform.lossyScale;
                 output.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0} at ({1:0.0}, {2:0.0}) scale ({3:0.0}, {4:0.0})",
                     obj.name, position.x, position.y, scale.x, scale.y));
             }
         }
+    }
+
+    static bool InView(GameObject obj)
+    {
+        Camera camera = Camera.main;
+        if (camera == null)
+        {
+            return false;
+        }
+        Vector3 offset = obj.transform.position - camera.transform.position;
+        Vector3 scale = obj.transform.lossyScale;
+        return Mathf.Abs(offset.x) <= camera.orthographicSize * camera.aspect + Mathf.Abs(scale.x) / 2f
+            && Mathf.Abs(offset.y) <= camera.orthographicSize + Mathf.Abs(scale.y) / 2f;
     }
 }

@@ -250,7 +250,7 @@ public static class Scene
         script.BulletHealth = 5f;
         script.BodyDamage = 10;
         script.BodyForce = 30;
-        script.FirstPoint = 10;
+        script.FirstPoint = 100;
 
         SceneRunner.KeepAsPrefab(enemy);
         return enemy;
