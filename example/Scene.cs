@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -385,12 +387,16 @@ public static class Scene
     }
 
     /// <summary>
-    /// A weapon menu, hidden, named as its script.
+    /// A weapon menu, hidden, named as its script, with its buttons' labels: the methods that
+    /// they call.
     /// </summary>
     static GameObject Menu<T>(GameObject parent) where T : MonoBehaviour
     {
         GameObject menu = Child(parent, typeof(T).Name);
         menu.AddComponent<T>();
+        IEnumerable<string> buttons = typeof(T).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+            .Select(m => m.Name).Where(name => name != "ButtonOn" && name != "ButtonOff");
+        AddText(menu, typeof(T).Name + "Buttons", string.Join(" ", buttons));
         menu.SetActive(false);
         return menu;
     }
