@@ -1,4 +1,4 @@
-// Stand-in for Unity: Object, GameObject, Component, Transform, Behaviour, MonoBehaviour and the script attributes.
+// Stand-in for Unity: Object, GameObject, Component, Transform, Behaviour and MonoBehaviour.
 using System;
 using System.Collections;
 using System.Collections.Generic;
