@@ -36,7 +36,6 @@ namespace UnityEngine
         // The collider's outline in the world: a circle (radius > 0) or an axis-aligned box.
         internal virtual Shape GetShape() => default;
 
-        internal Vector2 WorldCenter => transform.position;
 
         internal struct Shape
         {
@@ -73,7 +72,7 @@ namespace UnityEngine
         {
             Vector3 scale = transform.lossyScale;
             float r = Math.Abs(radius) * Math.Max(Math.Abs(scale.x), Math.Abs(scale.y));
-            return new Shape { Center = WorldCenter, Radius = Math.Max(r, 1e-6f) };
+            return new Shape { Center = transform.position, Radius = Math.Max(r, 1e-6f) };
         }
     }
 
@@ -85,7 +84,7 @@ namespace UnityEngine
         {
             Vector3 scale = transform.lossyScale;
             var half = new Vector2(Math.Abs(size.x * scale.x) / 2f, Math.Abs(size.y * scale.y) / 2f);
-            return new Shape { Center = WorldCenter, HalfSize = half };
+            return new Shape { Center = transform.position, HalfSize = half };
         }
     }
 
