@@ -36,7 +36,6 @@ namespace UnityEngine
         // The collider's outline in the world: a circle (radius > 0) or an axis-aligned box.
         internal virtual Shape GetShape() => default;
 
-
         internal struct Shape
         {
             public Vector2 Center;
