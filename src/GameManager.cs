@@ -12,6 +12,7 @@ public class GameManager : MonoBehaviour
     public List<string> NameEnemy;
     public List<GameObject> ListEnemy = new List<GameObject>();
     private int nextIDEnemy = 1;
+    private string namePlayer;
 
     void Start()
     {
@@ -21,6 +22,14 @@ public class GameManager : MonoBehaviour
             AddMoreEnemy(name);
         }
         UpdateScore();
+    }
+
+    void Update()
+    {
+        // StartPlay renames the tank after Start, so the scoreboard follows the name it plays with.
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        if (player != null && player.transform.name != namePlayer)
+            UpdateScore();
     }
 
     /// <summary>
@@ -93,7 +102,10 @@ public class GameManager : MonoBehaviour
         List<KeyValuePair<string, int>> scores = new List<KeyValuePair<string, int>>();
         GameObject player = GameObject.FindGameObjectWithTag("Player");
         if (player != null)
-            scores.Add(new KeyValuePair<string, int>(player.transform.name, player.GetComponent<MainTank>().TotalPoint));
+        {
+            namePlayer = player.transform.name;
+            scores.Add(new KeyValuePair<string, int>(namePlayer, player.GetComponent<MainTank>().TotalPoint));
+        }
         foreach (GameObject enemy in ListEnemy)
         {
             scores.Add(new KeyValuePair<string, int>(enemy.transform.name, enemy.GetComponent<Enemy>().TotalPoint));

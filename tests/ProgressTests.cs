@@ -254,7 +254,9 @@ public class ProgressTests : Game
     [Fact]
     public void ScoreboardShowsTheTopFiveHighestFirst()
     {
+        Do("wait 5");
         Play("Ann");
+        Assert.Contains("Score1: Ann: 0", Do("show"));
         Gain(20, Named("Bob").IDEnemy);
         Gain(70, Named("Max").IDEnemy);
         Gain(50);
