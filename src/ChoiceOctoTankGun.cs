@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 /// <summary>
-/// This menu sets only checkChoiceGun. No level tier flag is changed here.
+/// Level-45 menu with a single OctoTank pick using id 17.
 /// </summary>
 public class ChoiceOctoTankGun : MonoBehaviour
 {
@@ -18,7 +18,7 @@ public class ChoiceOctoTankGun : MonoBehaviour
         _MainTank.GetComponent<MainTank>().OctoTank = true;
         _MainTank.GetComponent<MainTank>().UpgradeGun(17);
         GetComponentInParent<UIControl>().checkChoiceGun = false;
-        // No checkLevel flag is set, so a tier check in UIControl may still see this tier as open.
+        GetComponentInParent<UIControl>().checkLevel45 = true;
         ButtonOff();
     }
 
