@@ -143,10 +143,10 @@ public class Enemy : MonoBehaviour
         if (checkAddHelthAuto)
         {
             // For a gap of 3 or more, heal 3 + 5 * HealthRegen. Example: HealthRegen = 2 heals 13
-            // per tick. This amount is not clamped to the gap.
+            // per tick, up to Maxhealth.
             if(Maxhealth - CurrentHealth >= 3)
             {
-                CurrentHealth += 3 + 5 * HealthRegen;
+                CurrentHealth = Mathf.Min(Maxhealth, CurrentHealth + 3 + 5 * HealthRegen);
             } else if(Maxhealth - CurrentHealth <= 3 && Maxhealth - CurrentHealth > 0)
             {
                 CurrentHealth += Maxhealth - CurrentHealth;
@@ -404,15 +404,19 @@ public class Enemy : MonoBehaviour
         }
 
         // Chase state ends when the target is gone. The tank stops chasing when no tank target is
-        // being tracked and the item has been destroyed.
+        // being tracked and the item has been destroyed. The aim is cleared with it, so a
+        // wandering tank does not fire.
         if (!FireEnemyPlayer && Item == null)
         {
             _enemyRunFire = false;
+            speedFire = Vector2.zero;
         }
-        // A destroyed tank target also ends chasing, even if FireEnemyPlayer is still true.
-        if(ColliderGameobject == null)
+        // A destroyed tank target also ends chasing, even if FireEnemyPlayer is still true, unless
+        // an item is being shot.
+        if(ColliderGameobject == null && !FireItem)
         {
             _enemyRunFire = false;
+            speedFire = Vector2.zero;
         }
 
         // Wandering re-aims every 3 seconds, but only while not chasing. The coroutine sets the

@@ -78,8 +78,10 @@ public class FireTank : MonoBehaviour {
 			if (HealthBullet <= collider.gameObject.GetComponent<FireTank> ().HealthBullet) {
 				Destroy (this.gameObject);
 			} else {
-				// The stronger shell survives with the difference, e.g. 5 against 3 leaves 2.
+				// The stronger shell survives with the difference, e.g. 5 against 3 leaves 2, and
+				// removes the weaker one, whose own check may already see the reduced value.
 				HealthBullet -= collider.gameObject.GetComponent<FireTank> ().HealthBullet;
+				Destroy (collider.gameObject);
 			}
 
 		}
@@ -90,6 +92,7 @@ public class FireTank : MonoBehaviour {
 					Destroy (this.gameObject);
 				} else {
 					HealthBullet -= collider.gameObject.GetComponent<FireTank> ().HealthBullet;
+					Destroy (collider.gameObject);
 				}
 
 			} 
@@ -100,6 +103,7 @@ public class FireTank : MonoBehaviour {
 					Destroy (this.gameObject);
 				} else {
 					HealthBullet -= collider.gameObject.GetComponent<FireTank> ().HealthBullet;
+					Destroy (collider.gameObject);
 				}
 			}
 		}

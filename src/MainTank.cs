@@ -115,11 +115,11 @@ public class MainTank : MonoBehaviour
 		// This gate makes regen happen at most once per second. The flag is cleared here and set
 		// back by WaitForAddPointAuto one second later.
 		if (checkAddHelthAuto) {
-			// A large gap heals a fixed 3 plus 5 per HealthRegen point. Example: Max 100, Cur 80,
-			// HealthRegen 2 gives 80 + 3 + 10 = 93.
+			// A large gap heals a fixed 3 plus 5 per HealthRegen point, up to Max_Health. Example:
+			// Max 100, Cur 80, HealthRegen 2 gives 80 + 3 + 10 = 93.
 			if (Max_Health - Cur_Health >= 3f) {
 				//3
-				Cur_Health = Cur_Health + 3 + 5 * HealthRegen;
+				Cur_Health = Mathf.Min (Max_Health, Cur_Health + 3 + 5 * HealthRegen);
 			} else if (Max_Health - Cur_Health <= 3f && Max_Health - Cur_Health > 0) {
 				// A gap of 3 or less is closed exactly to Max_Health. At full health nothing is
 				// added.
@@ -1078,6 +1078,10 @@ public class MainTank : MonoBehaviour
 							checkFire = false;
 							StartCoroutine ("WaitForCheckFire");
 						}
+					} else {
+						InstantiateFire ();
+						checkFire = false;
+						StartCoroutine ("WaitForCheckFire");
 					}
 				}	
 				///// 03
@@ -1121,6 +1125,10 @@ public class MainTank : MonoBehaviour
 								checkFire = false;
 								StartCoroutine ("WaitForCheckFire");
 							}
+						} else {
+							InstantiateTwin ();
+							checkFire = false;
+							StartCoroutine ("WaitForCheckFire");
 						}
 
 					} else if (Sniper) {
@@ -1144,6 +1152,10 @@ public class MainTank : MonoBehaviour
 								checkFire = false;
 								StartCoroutine ("WaitForCheckFire");
 							}
+						} else {
+							InstantiateSniper ();
+							checkFire = false;
+							StartCoroutine ("WaitForCheckFire");
 						} 
 
 					} else if (MachineGun) {
@@ -1166,6 +1178,10 @@ public class MainTank : MonoBehaviour
 							checkFire = false;
 							StartCoroutine ("WaitForCheckFire");
 
+						} else {
+							InstantiateMachine ();
+							checkFire = false;
+							StartCoroutine ("WaitForCheckFire");
 						}
 					} else if (FlankGuard) {						
 						if (TriAngle) {
@@ -1208,7 +1224,15 @@ public class MainTank : MonoBehaviour
 								checkFire = false;
 								StartCoroutine ("WaitForCheckFire");
 							}
+						} else {
+							InstantiateFlankGuard ();
+							checkFire = false;
+							StartCoroutine ("WaitForCheckFire");
 						}
+					} else {
+						InstantiateFire ();
+						checkFire = false;
+						StartCoroutine ("WaitForCheckFire");
 					}
 				}
 			}

@@ -146,6 +146,12 @@ public class PlayerTests : Game
         Do("wait 1.02");
         Assert.Equal(before + 8f, Tank.Cur_Health);
         Near(Tank.Cur_Health / 100f, BarWidth(Tank.GreenBar));
+
+        // A tick never heals past Max_Health.
+        Tank.HealthRegen = 2;
+        Tank.Cur_Health = 95f;
+        Do("wait 1");
+        Assert.Equal(100f, Tank.Cur_Health);
     }
 
     [Fact]
@@ -216,6 +222,8 @@ public class PlayerTests : Game
         FireTank even4 = Shot(lily, 5f, new Vector3(60f, 100f, 0f));
         FireTank same1 = Shot(bob, 5f, new Vector3(70f, 100f, 0f));
         FireTank same2 = Shot(bob, 3f, new Vector3(70f, 100f, 0f));
+        FireTank strongFirst = Shot(0, 5f, new Vector3(80f, 100f, 0f));
+        FireTank weakSecond = Shot(bob, 3f, new Vector3(80f, 100f, 0f));
         Do("wait 0.02");
 
         Assert.True(weak == null);
@@ -224,6 +232,8 @@ public class PlayerTests : Game
         Assert.True(even3 == null && even4 == null);
         Assert.Equal(5f, same1.HealthBullet);
         Assert.Equal(3f, same2.HealthBullet);
+        Assert.True(weakSecond == null);
+        Assert.Equal(2f, strongFirst.HealthBullet);
     }
 
     [Fact]

@@ -141,6 +141,20 @@ public class ProgressTests : Game
     }
 
     [Fact]
+    public void AGunTierLeftUnpickedKeepsTheGunPickedBeforeIt()
+    {
+        Play();
+        Clear();
+        Gain(25210);
+        Assert.Equal(30, Tank.level);
+        Assert.Equal(1, Shoot());
+        Do("click ChoiceGun ButtonTwin", "wait 1");
+        Gain(150085 - Tank.TotalPoint);
+        Assert.Equal(45, Tank.level);
+        Assert.Equal(2, Shoot());
+    }
+
+    [Fact]
     public void EnemyWakesOnlyWhileTheCameraSeesIt()
     {
         Play();
@@ -170,6 +184,26 @@ public class ProgressTests : Game
         Assert.All(shots, b => Assert.True(Vector3.Angle(b.speed, Player.transform.position - b.posStart) < 5f));
         Do("wait 0.4");
         Assert.True(Tank.Cur_Health < Tank.Max_Health);
+
+        // Past the leash it drops the player, and a wandering tank holds its fire.
+        Player.transform.position = enemy.transform.position - new Vector3(20f, 0f, 0f);
+        Do("wait 0.1");
+        Assert.False(enemy.FireEnemyPlayer);
+        Assert.True(enemy.speedFire == Vector2.zero);
+    }
+
+    [Fact]
+    public void EnemyStopsToShootAnItemInItsCircle()
+    {
+        Play();
+        Clear();
+        Enemy enemy = Place(Enemies[0], 20f, 0f);
+        GameObject item = GameObject.FindGameObjectsWithTag("Item")[0];
+        item.transform.position = enemy.transform.position + new Vector3(0f, 6f, 0f);
+        Do("wait 0.2");
+        Assert.True(enemy.FireItem);
+        Assert.True(Vector3.Angle(enemy.speedFire, item.transform.position - enemy.transform.position) < 5f);
+        Assert.Contains(GameObject.FindGameObjectsWithTag("FireEnemy"), b => b.GetComponent<FireTank>().IDFire == enemy.IDEnemy);
     }
 
     [Fact]
