@@ -501,13 +501,11 @@ public class Enemy : MonoBehaviour
             // 200 health against a level 26 player with 100 health: 20 >= 21 is false, so retreat.
             if (level < 15)
             {
-                // GetComponent<Enemy>() returns this same component, so these reads equal
-                // CurrentHealth and level.
-                if (GetComponent<Enemy>().CurrentHealth >= 40)
+                if (CurrentHealth >= 40)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<MainTank>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<MainTank>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -518,7 +516,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<MainTank>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<MainTank>().level)
                         {
                             runFireForward = true;
                         }
@@ -536,11 +534,11 @@ public class Enemy : MonoBehaviour
             else if (level >= 15 && level < 30)
             {
                 // Tier 15-29 floor: 150 health.
-                if (GetComponent<Enemy>().CurrentHealth >= 150)
+                if (CurrentHealth >= 150)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<MainTank>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<MainTank>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -551,7 +549,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<MainTank>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<MainTank>().level)
                         {
                             runFireForward = true;
                         }
@@ -569,11 +567,11 @@ public class Enemy : MonoBehaviour
             else if (level >= 30 && level < 45)
             {
                 // Tier 30-44 floor: 300 health.
-                if (GetComponent<Enemy>().CurrentHealth >= 300)
+                if (CurrentHealth >= 300)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<MainTank>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<MainTank>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -584,7 +582,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<MainTank>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<MainTank>().level)
                         {
                             runFireForward = true;
                         }
@@ -602,11 +600,11 @@ public class Enemy : MonoBehaviour
             else if (level >= 45)
             {
                 // Tier 45+ floor: 500 health.
-                if (GetComponent<Enemy>().CurrentHealth >= 500)
+                if (CurrentHealth >= 500)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<MainTank>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<MainTank>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -617,7 +615,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<MainTank>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<MainTank>().level)
                         {
                             runFireForward = true;
                         }
@@ -642,11 +640,11 @@ public class Enemy : MonoBehaviour
             distanceColliderAndEnemy = ColliderGameobject.transform.position - transform.position;
             if (level < 15)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 40)
+                if (CurrentHealth >= 40)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -657,7 +655,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -674,11 +672,11 @@ public class Enemy : MonoBehaviour
             }
             else if (level >= 15 && level < 30)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 150)
+                if (CurrentHealth >= 150)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -689,7 +687,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -706,11 +704,11 @@ public class Enemy : MonoBehaviour
             }
             else if (level >= 30 && level < 45)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 300)
+                if (CurrentHealth >= 300)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -721,7 +719,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -738,11 +736,11 @@ public class Enemy : MonoBehaviour
             }
             else if (level >= 45)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 500)
+                if (CurrentHealth >= 500)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= collider.gameObject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= collider.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= collider.gameObject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -753,7 +751,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > collider.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > collider.gameObject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -904,11 +902,11 @@ public class Enemy : MonoBehaviour
             distanceColliderAndEnemy = ColliderGameobject.transform.position - transform.position;
             if (level < 15)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 40)
+                if (CurrentHealth >= 40)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= ColliderGameobject.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= ColliderGameobject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= ColliderGameobject.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= ColliderGameobject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -919,7 +917,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > ColliderGameobject.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > ColliderGameobject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -936,11 +934,11 @@ public class Enemy : MonoBehaviour
             }
             else if (level >= 15 && level < 30)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 150)
+                if (CurrentHealth >= 150)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= ColliderGameobject.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= ColliderGameobject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= ColliderGameobject.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= ColliderGameobject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -951,7 +949,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > ColliderGameobject.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > ColliderGameobject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -968,11 +966,11 @@ public class Enemy : MonoBehaviour
             }
             else if (level >= 30 && level < 45)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 300)
+                if (CurrentHealth >= 300)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= ColliderGameobject.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= ColliderGameobject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= ColliderGameobject.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= ColliderGameobject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -983,7 +981,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > ColliderGameobject.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > ColliderGameobject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -1000,11 +998,11 @@ public class Enemy : MonoBehaviour
             }
             else if (level >= 45)
             {
-                if (GetComponent<Enemy>().CurrentHealth >= 500)
+                if (CurrentHealth >= 500)
                 {
-                    if (GetComponent<Enemy>().CurrentHealth >= ColliderGameobject.gameObject.GetComponent<Enemy>().CurrentHealth)
+                    if (CurrentHealth >= ColliderGameobject.GetComponent<Enemy>().CurrentHealth)
                     {
-                        if (GetComponent<Enemy>().level >= ColliderGameobject.gameObject.GetComponent<Enemy>().level - 5)
+                        if (level >= ColliderGameobject.GetComponent<Enemy>().level - 5)
                         {
                             runFireForward = true;
                         }
@@ -1015,7 +1013,7 @@ public class Enemy : MonoBehaviour
                     }
                     else
                     {
-                        if (GetComponent<Enemy>().level - 5 > ColliderGameobject.gameObject.GetComponent<Enemy>().level)
+                        if (level - 5 > ColliderGameobject.GetComponent<Enemy>().level)
                         {
                             runFireForward = true;
                         }
@@ -1043,7 +1041,7 @@ public class Enemy : MonoBehaviour
         if (ColliderGameobject != null)
         {
             distanceColliderAndEnemy = ColliderGameobject.transform.position - transform.position;
-            if (GetComponent<Enemy>().CurrentHealth >= collider.gameObject.GetComponent<MainTank>().Cur_Health)
+            if (CurrentHealth >= collider.GetComponent<MainTank>().Cur_Health)
             {
                 runFireForward = true;
             }
@@ -1062,7 +1060,7 @@ public class Enemy : MonoBehaviour
     public void InstantiateFire()
     {
         Vector3 a = gameObject.transform.GetChild(3).GetChild(0).position;
-        GameObject newGameObject = Instantiate(Fire, a, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(Fire, a, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         // IDFire carries the shooter's id. Bullets from the same shooter are told apart by it.
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
@@ -1077,13 +1075,13 @@ public class Enemy : MonoBehaviour
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject1 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1098,19 +1096,19 @@ public class Enemy : MonoBehaviour
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1126,19 +1124,19 @@ public class Enemy : MonoBehaviour
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().speed = speedFire;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().speed = speedFire;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1160,31 +1158,31 @@ public class Enemy : MonoBehaviour
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
         Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
 
-        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -15) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a5, Quaternion.identity) as GameObject;
+        GameObject newGameObject6 = Instantiate(Fire, a5, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 15) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject6.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject7 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject7 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject7.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject7.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject7.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject7.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject8 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject8 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject8.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject8.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject8.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1200,25 +1198,25 @@ public class Enemy : MonoBehaviour
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1239,49 +1237,49 @@ public class Enemy : MonoBehaviour
         Vector3 a7 = gameObject.transform.GetChild(3).GetChild(6).position;
         Vector3 a8 = gameObject.transform.GetChild(3).GetChild(7).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a7, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a7, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a8, Quaternion.identity) as GameObject;
+        GameObject newGameObject6 = Instantiate(Fire, a8, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject6.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject7 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject7 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject7.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -135) * speedFire;
         newGameObject7.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject7.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject7.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject8 = Instantiate(Fire, a6, Quaternion.identity) as GameObject;
+        GameObject newGameObject8 = Instantiate(Fire, a6, Quaternion.identity);
         newGameObject8.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 135) * speedFire;
         newGameObject8.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject8.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1297,25 +1295,25 @@ public class Enemy : MonoBehaviour
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = -speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1334,37 +1332,37 @@ public class Enemy : MonoBehaviour
         Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
         Vector3 a6 = gameObject.transform.GetChild(3).GetChild(5).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -120) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 120) * speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -120) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a6, Quaternion.identity) as GameObject;
+        GameObject newGameObject6 = Instantiate(Fire, a6, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 120) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1378,7 +1376,7 @@ public class Enemy : MonoBehaviour
     {
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(BigFire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(BigFire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.3f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         // Convert.ToInt32 rounds halves to even. BulletDamage 5 gives 7.5, which becomes 8.
@@ -1396,13 +1394,13 @@ public class Enemy : MonoBehaviour
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject = Instantiate(BigFire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(BigFire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth + 100;
 
-        GameObject newGameObject3 = Instantiate(BigFire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(BigFire, a2, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
@@ -1417,7 +1415,7 @@ public class Enemy : MonoBehaviour
     {
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(BigBigFire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(BigBigFire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 2);
@@ -1434,19 +1432,19 @@ public class Enemy : MonoBehaviour
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject1 = Instantiate(BigFire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(BigFire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth + 100;
 
-        GameObject newGameObject2 = Instantiate(BigFire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(BigFire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth + 100;
 
-        GameObject newGameObject3 = Instantiate(BigFire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(BigFire, a3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
@@ -1462,13 +1460,13 @@ public class Enemy : MonoBehaviour
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject = Instantiate(BigBigFire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(BigBigFire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 2);
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth + 200;
 
-        GameObject newGameObject3 = Instantiate(BigBigFire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(BigBigFire, a2, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 2);
@@ -1484,7 +1482,7 @@ public class Enemy : MonoBehaviour
     {
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1499,7 +1497,7 @@ public class Enemy : MonoBehaviour
     {
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage * 2;
@@ -1516,19 +1514,19 @@ public class Enemy : MonoBehaviour
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1546,25 +1544,25 @@ public class Enemy : MonoBehaviour
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage * 2;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage * 2;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage * 2;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage * 2;
@@ -1582,25 +1580,25 @@ public class Enemy : MonoBehaviour
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1616,13 +1614,13 @@ public class Enemy : MonoBehaviour
         Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = -speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1637,19 +1635,19 @@ public class Enemy : MonoBehaviour
         Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
         Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 165) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -165) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1667,32 +1665,32 @@ public class Enemy : MonoBehaviour
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
         Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 165) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -165) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
         // Child 4 fires at +90 and child 1 at -90.
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1709,31 +1707,31 @@ public class Enemy : MonoBehaviour
         Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
         Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity) as GameObject;
+        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a4, Quaternion.identity) as GameObject;
+        GameObject newGameObject2 = Instantiate(Fire, a4, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 165) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity) as GameObject;
+        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -165) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity) as GameObject;
+        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 150) * speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity) as GameObject;
+        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -150) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
@@ -2080,7 +2078,7 @@ public class Enemy : MonoBehaviour
         Vector3 a = transform.GetChild(3).gameObject.transform.rotation.eulerAngles;
         Destroy(transform.GetChild(3).gameObject);
         Vector3 b = transform.position;
-        GameObject newGameObject = Instantiate(ListGun[name], b, Quaternion.identity) as GameObject;
+        GameObject newGameObject = Instantiate(ListGun[name], b, Quaternion.identity);
         newGameObject.transform.parent = gameObject.transform;
         // Overwritten on the next line. The saved rotation of the old gun is what stays.
         newGameObject.transform.rotation = transform.rotation;
@@ -2105,15 +2103,14 @@ public class Enemy : MonoBehaviour
             // blow awards the points.
             if (Collider.GetComponent<MainTank>().Cur_Health <= 0)
             {
-                gameManager.GetComponent<GameManager>().AddPoint(Collider.GetComponent<MainTank>().Point, GetComponent<Enemy>().IDEnemy);
+                gameManager.GetComponent<GameManager>().AddPoint(Collider.GetComponent<MainTank>().Point, IDEnemy);
                 Collider.GetComponent<MainTank>().DestroyMainTank();
             }
         }
         if (collision.gameObject.tag == "Item")
         {
             Collider = collision.gameObject;
-            // The cast to Vector2 drops z before the item stores the push direction.
-            Collider.GetComponent<Item>()._directionCollider = (Vector2)(Collider.transform.position - transform.position);
+            Collider.GetComponent<Item>()._directionCollider = Collider.transform.position - transform.position;
             Collider.GetComponent<Item>().checkAddForceCollider = true;
             Collider.GetComponent<Item>().BeBodyForce = BodyForce;
             // Item damage goes through its Health component, but the kill check reads
@@ -2121,8 +2118,8 @@ public class Enemy : MonoBehaviour
             Collider.GetComponent<Health>().decreaseHealthBodyEnemy(BodyDamage);
             if (Collider.GetComponent<Item>().CurrentHealth <= 0)
             {
-                gameManager.GetComponent<GameManager>().AddPoint(Collider.GetComponent<Item>().Point , GetComponent<Enemy>().IDEnemy);
-                Destroy(Collider.gameObject);
+                gameManager.GetComponent<GameManager>().AddPoint(Collider.GetComponent<Item>().Point , IDEnemy);
+                Destroy(Collider);
             }
         }
     }

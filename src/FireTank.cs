@@ -57,14 +57,14 @@ public class FireTank : MonoBehaviour {
 		}
 
 		//Vụa chạm với xe địch
-		if (collider.tag == "Health" && collider.gameObject.GetComponentInParent<Enemy>().IDEnemy != this.gameObject.GetComponent<FireTank>().IDFire)
+		if (collider.tag == "Health" && collider.gameObject.GetComponentInParent<Enemy>().IDEnemy != IDFire)
 		{
 			Destroy(this.gameObject);// đạn biến mất
 
 		}
 
 		//Vụa chạm với xe nhân vật
-		if (collider.tag == "Player" && collider.gameObject.GetComponent<MainTank>().IDPlayer != this.gameObject.GetComponent<FireTank>().IDFire)
+		if (collider.tag == "Player" && collider.gameObject.GetComponent<MainTank>().IDPlayer != IDFire)
 		{
 			Destroy(this.gameObject);// đạn biến mất
 
@@ -98,7 +98,7 @@ public class FireTank : MonoBehaviour {
 			} 
 
 			//check đạn của địch trúng đạn của địch
-			if (collider.tag == "FireEnemy" && collider.gameObject.GetComponent<FireTank> ().IDFire != this.gameObject.GetComponent<FireTank> ().IDFire) {
+			if (collider.tag == "FireEnemy" && collider.gameObject.GetComponent<FireTank> ().IDFire != IDFire) {
 				if (HealthBullet <= collider.gameObject.GetComponent<FireTank> ().HealthBullet) {
 					Destroy (this.gameObject);
 				} else {

@@ -87,7 +87,7 @@ public class GameManager : MonoBehaviour
     public void AddMoreEnemy(string name)
     {
         Vector3 position = new Vector3(Random.Range(15f, 185f), Random.Range(8f, 192f), 0f);
-        GameObject enemy = Instantiate(EnemyPrefab, position, Quaternion.identity) as GameObject;
+        GameObject enemy = Instantiate(EnemyPrefab, position, Quaternion.identity);
         enemy.transform.name = name;
         enemy.GetComponent<Enemy>().IDEnemy = nextIDEnemy;
         nextIDEnemy = nextIDEnemy + 1;

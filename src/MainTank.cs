@@ -156,7 +156,7 @@ public class MainTank : MonoBehaviour
 		if (test != Vector2.zero) {
 			// In 2D, LookRotation with forward along +Z turns the tank's local up axis toward the
 			// aim direction.
-			Quaternion correctRotation = Quaternion.LookRotation (Vector3.forward, (Vector3)test);
+			Quaternion correctRotation = Quaternion.LookRotation (Vector3.forward, test);
 			transform.rotation = correctRotation;
 		}
 	}
@@ -170,7 +170,7 @@ public class MainTank : MonoBehaviour
 	{
 		Vector3 gunnerTank = gameObject.transform.GetChild (1).GetChild (0).position;
 		// Bullets spawn unrotated. Their travel comes only from the speed vector set on FireTank.
-		GameObject fire1 = Instantiate (Fire, gunnerTank, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		// IDFire tags the bullet with its owner's ID.
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
@@ -185,14 +185,14 @@ public class MainTank : MonoBehaviour
 	{
 		//Twin
 		Vector3 gunnerTank = gameObject.transform.GetChild (1).GetChild (0).position;
-		GameObject fire1 = Instantiate (Fire, gunnerTank, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Twin
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -210,19 +210,19 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		//TripleShot
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleShot
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -45) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleShot
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 45) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -240,19 +240,19 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		//TripleShot
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleShot
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().speed = speedFire;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleShot
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().speed = speedFire;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -275,31 +275,31 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		Vector3 gunnerTank5 = gameObject.transform.GetChild (1).GetChild (4).position;
 		//PentaShot
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//PentaShot
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -15) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//PentaShot
-		GameObject fire3 = Instantiate (Fire, gunnerTank5, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank5, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 15) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//PentaShot
-		GameObject fire4 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -45) * speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire4.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//PentaShot
-		GameObject fire5 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire5 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire5.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 45) * speedFire;
 		fire5.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire5.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -317,25 +317,25 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		//QuadTank
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//QuadTank
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -90) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//QuadTank
-		GameObject fire3 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 90) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//QuadTank
-		GameObject fire4 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		// Negating the vector is the same as a 180 degree turn.
 		fire4.GetComponent<FireTank> ().speed = -speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
@@ -358,49 +358,49 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank7 = gameObject.transform.GetChild (1).GetChild (6).position;
 		Vector3 gunnerTank8 = gameObject.transform.GetChild (1).GetChild (7).position;
 		//OctoTank
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire2 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -90) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire3 = Instantiate (Fire, gunnerTank7, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank7, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 90) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = -speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire4.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire5 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire5 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire5.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -45) * speedFire;
 		fire5.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire5.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire5.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire6 = Instantiate (Fire, gunnerTank8, Quaternion.identity) as GameObject;
+		GameObject fire6 = Instantiate (Fire, gunnerTank8, Quaternion.identity);
 		fire6.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 45) * speedFire;
 		fire6.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire6.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire6.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire7 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire7 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire7.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -135) * speedFire;
 		fire7.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire7.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire7.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//OctoTank
-		GameObject fire8 = Instantiate (Fire, gunnerTank6, Quaternion.identity) as GameObject;
+		GameObject fire8 = Instantiate (Fire, gunnerTank6, Quaternion.identity);
 		fire8.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 135) * speedFire;
 		fire8.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire8.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -419,25 +419,25 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		//TwinFlank
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TwinFlank
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TwinFlank
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = -speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TwinFlank
-		GameObject fire4 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = -speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -458,37 +458,37 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank5 = gameObject.transform.GetChild (1).GetChild (4).position;
 		Vector3 gunnerTank6 = gameObject.transform.GetChild (1).GetChild (5).position;
 		//TripleTwin
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleTwin
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleTwin
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -120) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleTwin
-		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 120) * speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire4.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleTwin
-		GameObject fire5 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire5 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire5.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -120) * speedFire;
 		fire5.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire5.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire5.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TripleTwin
-		GameObject fire6 = Instantiate (Fire, gunnerTank6, Quaternion.identity) as GameObject;
+		GameObject fire6 = Instantiate (Fire, gunnerTank6, Quaternion.identity);
 		fire6.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 120) * speedFire;
 		fire6.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire6.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -504,7 +504,7 @@ public class MainTank : MonoBehaviour
 		//Sniper
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		//Sniper
-		GameObject fire1 = Instantiate (BigFire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (BigFire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire * 1.3f; //1.3
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		// Convert.ToInt32 rounds to nearest, with ties going to the even number. BulletDamage 5 →
@@ -523,13 +523,13 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		//Sniper
-		GameObject fire1 = Instantiate (BigFire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (BigFire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 1.5f);
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth + 100f; //100;
 		//Sniper
-		GameObject fire2 = Instantiate (BigFire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (BigFire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 1.5f);
@@ -545,7 +545,7 @@ public class MainTank : MonoBehaviour
 		//BigSniper
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		//BigSniper
-		GameObject fire1 = Instantiate (BigBigFire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (BigBigFire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 2f);
@@ -560,19 +560,19 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		//TripleSniper
-		GameObject fire1 = Instantiate (BigFire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (BigFire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 1.5f);
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth + 100f; //100;
 		//TripleSniper
-		GameObject fire2 = Instantiate (BigFire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (BigFire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 1.5f);
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth + 100f; //100;
 		//TripleSniper
-		GameObject fire3 = Instantiate (BigFire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (BigFire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 1.5f);
@@ -589,13 +589,13 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		//BigHunterSniper
-		GameObject fire1 = Instantiate (BigBigFire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (BigBigFire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 2f);
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth + 200f; //200;
 		//BigHunterSniper
-		GameObject fire2 = Instantiate (BigFire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (BigFire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire * 1.5f;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = System.Convert.ToInt32 (BulletDamage * 2f);
@@ -611,7 +611,7 @@ public class MainTank : MonoBehaviour
 		//GunnerTank
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		//GunnerTank
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -627,7 +627,7 @@ public class MainTank : MonoBehaviour
 		//Destroyer
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		//Destroyer
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -645,19 +645,19 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		//Destroyer3
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Destroyer3
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -45) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Destroyer3
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 45) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -676,25 +676,25 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		//Destroyer4
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Destroyer4
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -90) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Destroyer4
-		GameObject fire3 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 90) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Destroyer4
-		GameObject fire4 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = -speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -713,25 +713,25 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		//GunnerTank
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//GunnerTank
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//GunnerTank
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//GunnerTank
-		GameObject fire4 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -747,13 +747,13 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank1 = gameObject.transform.GetChild (1).GetChild (0).position;
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		//FlankGuard
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//FlankGuard
-		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = -speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -771,19 +771,19 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank2 = gameObject.transform.GetChild (1).GetChild (1).position;
 		Vector3 gunnerTank3 = gameObject.transform.GetChild (1).GetChild (2).position;
 		//TriAngle
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TriAngle
-		GameObject fire2 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 165) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//TriAngle
-		GameObject fire3 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -165) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -802,31 +802,31 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		Vector3 gunnerTank5 = gameObject.transform.GetChild (1).GetChild (4).position;
 		//FighterTank
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//FighterTank
-		GameObject fire2 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 165) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//FighterTank
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -165) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//FighterTank
-		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 90) * speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire4.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//FighterTank
-		GameObject fire5 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire5 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire5.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -90) * speedFire;
 		fire5.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire5.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -845,31 +845,31 @@ public class MainTank : MonoBehaviour
 		Vector3 gunnerTank4 = gameObject.transform.GetChild (1).GetChild (3).position;
 		Vector3 gunnerTank5 = gameObject.transform.GetChild (1).GetChild (4).position;
 		//Booster
-		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity) as GameObject;
+		GameObject fire1 = Instantiate (Fire, gunnerTank1, Quaternion.identity);
 		fire1.GetComponent<FireTank> ().speed = speedFire;
 		fire1.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire1.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire1.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Booster
-		GameObject fire2 = Instantiate (Fire, gunnerTank4, Quaternion.identity) as GameObject;
+		GameObject fire2 = Instantiate (Fire, gunnerTank4, Quaternion.identity);
 		fire2.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 165) * speedFire;
 		fire2.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire2.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire2.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Booster
-		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity) as GameObject;
+		GameObject fire3 = Instantiate (Fire, gunnerTank3, Quaternion.identity);
 		fire3.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -165) * speedFire;
 		fire3.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire3.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire3.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Booster
-		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity) as GameObject;
+		GameObject fire4 = Instantiate (Fire, gunnerTank5, Quaternion.identity);
 		fire4.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, 150) * speedFire;
 		fire4.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire4.GetComponent<FireTank> ().Damage = BulletDamage;
 		fire4.GetComponent<FireTank> ().HealthBullet = BulletHealth;
 		//Booster
-		GameObject fire5 = Instantiate (Fire, gunnerTank2, Quaternion.identity) as GameObject;
+		GameObject fire5 = Instantiate (Fire, gunnerTank2, Quaternion.identity);
 		fire5.GetComponent<FireTank> ().speed = Quaternion.Euler (0, 0, -150) * speedFire;
 		fire5.GetComponent<FireTank> ().IDFire = IDPlayer;
 		fire5.GetComponent<FireTank> ().Damage = BulletDamage;
@@ -1266,7 +1266,7 @@ public class MainTank : MonoBehaviour
 		Vector3 ROT = transform.GetChild (1).gameObject.transform.rotation.eulerAngles;
 		Destroy (transform.GetChild (1).gameObject);
 		Vector3 ADD = this.transform.position;
-		GameObject PlayerNow = Instantiate (ListGun [name], ADD, Quaternion.identity) as GameObject;
+		GameObject PlayerNow = Instantiate (ListGun [name], ADD, Quaternion.identity);
 		PlayerNow.transform.parent = this.gameObject.transform;
 		PlayerNow.transform.rotation = transform.rotation;
 		// This overrides the line before it with the rotation the old gun had.

@@ -42,7 +42,7 @@ public class UpgradeTank : MonoBehaviour
             PointUpgrade.GetComponent<Text>().text = "+" + (80 - pointUpgrade).ToString();
         // When no points remain, further clicks are blocked at once, and the panel hides one
         // second later.
-        if (pointUpgrade >= MainTank.GetComponent<MainTank>().level || (int)pointUpgrade == 80)
+        if (pointUpgrade >= MainTank.GetComponent<MainTank>().level || pointUpgrade == 80)
         {
             check = false;
             Invoke("DelaySetActive", 1f);

@@ -48,7 +48,7 @@ public class PlayerTests : Game
     FireTank Shot(int id, float health, Vector3 at, int damage = 5)
     {
         GameObject prefab = id == 0 ? Tank.Fire : FirstEnemy.Fire;
-        FireTank fire = ((GameObject)Object.Instantiate(prefab, at, Quaternion.identity)).GetComponent<FireTank>();
+        FireTank fire = Object.Instantiate(prefab, at, Quaternion.identity).GetComponent<FireTank>();
         fire.IDFire = id;
         fire.HealthBullet = health;
         fire.Damage = damage;

@@ -28,8 +28,6 @@ namespace UnityEngine
             }
         }
 
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, true, position, rotation);
-
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             return (T)Clone(original, true, position, rotation);
