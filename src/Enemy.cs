@@ -812,9 +812,7 @@ public class Enemy : MonoBehaviour
             }
             // LookRotation with Vector3.forward as the view axis turns the sprite's up axis toward
             // the target in the XY plane.
-            Quaternion Rotation = Quaternion.LookRotation(Vector3.forward, targetFire);
-
-            transform.rotation = Rotation;
+            transform.rotation = Quaternion.LookRotation(Vector3.forward, targetFire);
 
             if (_checkFire && GetComponent<Rigidbody2D>() != null)
             {
@@ -869,9 +867,7 @@ public class Enemy : MonoBehaviour
             {
                 speedFire = 1 / (targetFire.magnitude) * targetFire * BulletSpeed;
             }
-            Quaternion Rotation = Quaternion.LookRotation(Vector3.forward, targetFire);
-
-            transform.rotation = Rotation;
+            transform.rotation = Quaternion.LookRotation(Vector3.forward, targetFire);
         } else
         {
             // Item destroyed. This clears the item mode and the aim, so firing stops.
@@ -1059,8 +1055,8 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateFire()
     {
-        Vector3 a = gameObject.transform.GetChild(3).GetChild(0).position;
-        GameObject newGameObject = Instantiate(Fire, a, Quaternion.identity);
+        Vector3 gunnerTank = gameObject.transform.GetChild(3).GetChild(0).position;
+        GameObject newGameObject = Instantiate(Fire, gunnerTank, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         // IDFire carries the shooter's id. Bullets from the same shooter are told apart by it.
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
@@ -1072,16 +1068,16 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTwin()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject1 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1092,23 +1088,23 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTripleShot()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject6 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1120,23 +1116,23 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTriplet()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().speed = speedFire;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject6 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().speed = speedFire;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1152,37 +1148,37 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiatePentaShot()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
-        Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank5 = gameObject.transform.GetChild(3).GetChild(4).position;
 
-        GameObject newGameObject3 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -15) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a5, Quaternion.identity);
+        GameObject newGameObject6 = Instantiate(Fire, gunnerTank5, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 15) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject6.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject7 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject7 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject7.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject7.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject7.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject7.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject8 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject8 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject8.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject8.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject8.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1193,30 +1189,30 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateQuadTank()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1228,58 +1224,58 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateOctoTank()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
-        Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
-        Vector3 a6 = gameObject.transform.GetChild(3).GetChild(5).position;
-        Vector3 a7 = gameObject.transform.GetChild(3).GetChild(6).position;
-        Vector3 a8 = gameObject.transform.GetChild(3).GetChild(7).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank5 = gameObject.transform.GetChild(3).GetChild(4).position;
+        Vector3 gunnerTank6 = gameObject.transform.GetChild(3).GetChild(5).position;
+        Vector3 gunnerTank7 = gameObject.transform.GetChild(3).GetChild(6).position;
+        Vector3 gunnerTank8 = gameObject.transform.GetChild(3).GetChild(7).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a7, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank7, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a8, Quaternion.identity);
+        GameObject newGameObject6 = Instantiate(Fire, gunnerTank8, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject6.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject7 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject7 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject7.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -135) * speedFire;
         newGameObject7.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject7.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject7.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject8 = Instantiate(Fire, a6, Quaternion.identity);
+        GameObject newGameObject8 = Instantiate(Fire, gunnerTank6, Quaternion.identity);
         newGameObject8.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 135) * speedFire;
         newGameObject8.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject8.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1290,30 +1286,30 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTwinFlank()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = -speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1325,44 +1321,44 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTripleTwin()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
-        Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
-        Vector3 a6 = gameObject.transform.GetChild(3).GetChild(5).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank5 = gameObject.transform.GetChild(3).GetChild(4).position;
+        Vector3 gunnerTank6 = gameObject.transform.GetChild(3).GetChild(5).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -120) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 120) * speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -120) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a6, Quaternion.identity);
+        GameObject newGameObject6 = Instantiate(Fire, gunnerTank6, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 120) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1374,9 +1370,9 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateSniper()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(BigFire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(BigFire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.3f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         // Convert.ToInt32 rounds halves to even. BulletDamage 5 gives 7.5, which becomes 8.
@@ -1391,16 +1387,16 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateDoubleSniper()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject = Instantiate(BigFire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(BigFire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth + 100;
 
-        GameObject newGameObject3 = Instantiate(BigFire, a2, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(BigFire, gunnerTank2, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
@@ -1413,9 +1409,9 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateBigSniper()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(BigBigFire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(BigBigFire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 2);
@@ -1428,23 +1424,23 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTripleSniper()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject1 = Instantiate(BigFire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(BigFire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth + 100;
 
-        GameObject newGameObject2 = Instantiate(BigFire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(BigFire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth + 100;
 
-        GameObject newGameObject3 = Instantiate(BigFire, a3, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(BigFire, gunnerTank3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 1.5f);
@@ -1457,16 +1453,16 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateBigHunterSniper()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject = Instantiate(BigBigFire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(BigBigFire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 2);
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth + 200;
 
-        GameObject newGameObject3 = Instantiate(BigBigFire, a2, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(BigBigFire, gunnerTank2, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire * 1.5f;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = System.Convert.ToInt32(BulletDamage * 2);
@@ -1480,9 +1476,9 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateMachine()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1495,9 +1491,9 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateDestroyer()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage * 2;
@@ -1510,23 +1506,23 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateDestroyer3()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject.GetComponent<FireTank>().speed = speedFire;
         newGameObject.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -45) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject5.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject6 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject6 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject6.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 45) * speedFire;
         newGameObject6.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject6.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1539,30 +1535,30 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateDestroyer4()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage * 2;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage * 2;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage * 2;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = -speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage * 2;
@@ -1575,30 +1571,30 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateGunner()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1611,16 +1607,16 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateFlankGuard()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = -speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1631,23 +1627,23 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateTriAngle()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 165) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -165) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1659,38 +1655,38 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateFighter()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
-        Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank5 = gameObject.transform.GetChild(3).GetChild(4).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 165) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -165) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
         // Child 4 fires at +90 and child 1 at -90.
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 90) * speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -90) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
@@ -1701,37 +1697,37 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void InstantiateBooster()
     {
-        Vector3 a1 = gameObject.transform.GetChild(3).GetChild(0).position;
-        Vector3 a2 = gameObject.transform.GetChild(3).GetChild(1).position;
-        Vector3 a3 = gameObject.transform.GetChild(3).GetChild(2).position;
-        Vector3 a4 = gameObject.transform.GetChild(3).GetChild(3).position;
-        Vector3 a5 = gameObject.transform.GetChild(3).GetChild(4).position;
+        Vector3 gunnerTank1 = gameObject.transform.GetChild(3).GetChild(0).position;
+        Vector3 gunnerTank2 = gameObject.transform.GetChild(3).GetChild(1).position;
+        Vector3 gunnerTank3 = gameObject.transform.GetChild(3).GetChild(2).position;
+        Vector3 gunnerTank4 = gameObject.transform.GetChild(3).GetChild(3).position;
+        Vector3 gunnerTank5 = gameObject.transform.GetChild(3).GetChild(4).position;
 
-        GameObject newGameObject1 = Instantiate(Fire, a1, Quaternion.identity);
+        GameObject newGameObject1 = Instantiate(Fire, gunnerTank1, Quaternion.identity);
         newGameObject1.GetComponent<FireTank>().speed = speedFire;
         newGameObject1.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject1.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject1.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject2 = Instantiate(Fire, a4, Quaternion.identity);
+        GameObject newGameObject2 = Instantiate(Fire, gunnerTank4, Quaternion.identity);
         newGameObject2.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 165) * speedFire;
         newGameObject2.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject2.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject2.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject3 = Instantiate(Fire, a3, Quaternion.identity);
+        GameObject newGameObject3 = Instantiate(Fire, gunnerTank3, Quaternion.identity);
         newGameObject3.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -165) * speedFire;
         newGameObject3.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject3.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject3.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject4 = Instantiate(Fire, a5, Quaternion.identity);
+        GameObject newGameObject4 = Instantiate(Fire, gunnerTank5, Quaternion.identity);
         newGameObject4.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, 150) * speedFire;
         newGameObject4.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject4.GetComponent<FireTank>().Damage = BulletDamage;
         newGameObject4.GetComponent<FireTank>().HealthBullet = BulletHealth;
 
-        GameObject newGameObject5 = Instantiate(Fire, a2, Quaternion.identity);
+        GameObject newGameObject5 = Instantiate(Fire, gunnerTank2, Quaternion.identity);
         newGameObject5.GetComponent<FireTank>().speed = Quaternion.Euler(0, 0, -150) * speedFire;
         newGameObject5.GetComponent<FireTank>().IDFire = IDEnemy;
         newGameObject5.GetComponent<FireTank>().Damage = BulletDamage;
@@ -2075,14 +2071,14 @@ public class Enemy : MonoBehaviour
     /// </summary>
     public void UpgradeGun(int name)
     {
-        Vector3 a = transform.GetChild(3).gameObject.transform.rotation.eulerAngles;
+        Vector3 angles = transform.GetChild(3).rotation.eulerAngles;
         Destroy(transform.GetChild(3).gameObject);
-        Vector3 b = transform.position;
-        GameObject newGameObject = Instantiate(ListGun[name], b, Quaternion.identity);
-        newGameObject.transform.parent = gameObject.transform;
+        Vector3 position = transform.position;
+        GameObject newGun = Instantiate(ListGun[name], position, Quaternion.identity);
+        newGun.transform.parent = gameObject.transform;
         // Overwritten on the next line. The saved rotation of the old gun is what stays.
-        newGameObject.transform.rotation = transform.rotation;
-        newGameObject.transform.rotation = Quaternion.Euler(a);
+        newGun.transform.rotation = transform.rotation;
+        newGun.transform.rotation = Quaternion.Euler(angles);
     }
 
     /// <summary>

@@ -117,11 +117,11 @@ public class FireTank : MonoBehaviour {
 			if (!limitedGamobject.Contains(collider.gameObject))
 			{
 				limitedGamobject.Add(collider.gameObject);
-				float thelta = Vector3.Angle(speed, collider.gameObject.GetComponent<LimitMap>().SpeedFireCollider);
+				float theta = Vector3.Angle(speed, collider.gameObject.GetComponent<LimitMap>().SpeedFireCollider);
 				// Projects the velocity onto the limiter's direction, e.g. magnitude 10 at 60°
 				// gives 5 times SpeedFireCollider. Angles over 90° make the cosine negative and
 				// reverse the direction.
-				speed = collider.gameObject.GetComponent<LimitMap> ().SpeedFireCollider * speed.magnitude * Mathf.Cos (thelta * Mathf.Deg2Rad);
+				speed = collider.gameObject.GetComponent<LimitMap> ().SpeedFireCollider * speed.magnitude * Mathf.Cos (theta * Mathf.Deg2Rad);
 			}
 		}
 	}

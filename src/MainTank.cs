@@ -146,18 +146,17 @@ public class MainTank : MonoBehaviour
 
 		// The right stick ("Hor"/"Ver") aims. It is separate from the movement axes, so the tank
 		// can move one way and shoot another.
-		Vector2 test = new Vector2 (CrossPlatformInputManager.GetAxis ("Hor"), CrossPlatformInputManager.GetAxis ("Ver"));
+		Vector2 aimVec = new Vector2 (CrossPlatformInputManager.GetAxis ("Hor"), CrossPlatformInputManager.GetAxis ("Ver"));
 		// Releasing the aim stick keeps the last speedFire. Bullets keep flying in the last aimed
 		// direction.
-		if (test.magnitude != 0) {
+		if (aimVec.magnitude != 0) {
 			// This is bullet velocity: the aim direction scaled to BulletSpeed.
-			speedFire = (1.0f / test.magnitude) * test * BulletSpeed;
+			speedFire = (1.0f / aimVec.magnitude) * aimVec * BulletSpeed;
 		}
-		if (test != Vector2.zero) {
+		if (aimVec != Vector2.zero) {
 			// In 2D, LookRotation with forward along +Z turns the tank's local up axis toward the
 			// aim direction.
-			Quaternion correctRotation = Quaternion.LookRotation (Vector3.forward, test);
-			transform.rotation = correctRotation;
+			transform.rotation = Quaternion.LookRotation (Vector3.forward, aimVec);
 		}
 	}
 
@@ -1263,14 +1262,14 @@ public class MainTank : MonoBehaviour
 	public void UpgradeGun (int name)
 	{
 		// The rotation is read before Destroy, while the old gun still exists.
-		Vector3 ROT = transform.GetChild (1).gameObject.transform.rotation.eulerAngles;
+		Vector3 angles = transform.GetChild (1).rotation.eulerAngles;
 		Destroy (transform.GetChild (1).gameObject);
-		Vector3 ADD = this.transform.position;
-		GameObject PlayerNow = Instantiate (ListGun [name], ADD, Quaternion.identity);
-		PlayerNow.transform.parent = this.gameObject.transform;
-		PlayerNow.transform.rotation = transform.rotation;
+		Vector3 position = this.transform.position;
+		GameObject newGun = Instantiate (ListGun [name], position, Quaternion.identity);
+		newGun.transform.parent = this.gameObject.transform;
+		newGun.transform.rotation = transform.rotation;
 		// This overrides the line before it with the rotation the old gun had.
-		PlayerNow.transform.rotation = Quaternion.Euler (ROT);
+		newGun.transform.rotation = Quaternion.Euler (angles);
 	}
 
 	/// <summary>

@@ -50,16 +50,15 @@ public class UILevelPlayer : MonoBehaviour
         // negative.
         if (CurrentPoint < 0f)
             CurrentPoint = 0f;
-        float x = CurrentPoint / MaxPoint;
-        SetHealthBar(x);
+        SetLevelBar(CurrentPoint / MaxPoint);
     }
 
     /// <summary>
     /// Only the x scale changes, so the bar's pivot decides which end it grows from.
     /// </summary>
-    public void SetHealthBar(float myPoint)
+    public void SetLevelBar(float progress)
     {
-        greenBar.transform.localScale = new Vector3(myPoint, greenBar.transform.localScale.y, greenBar.transform.localScale.z);
+        greenBar.transform.localScale = new Vector3(progress, greenBar.transform.localScale.y, greenBar.transform.localScale.z);
     }
     public void ShowLevel(int _level)
     {
