@@ -787,11 +787,11 @@ public class Enemy : MonoBehaviour
         if (ColliderGameobject != null)
         {
             bool _checkFire;
-            Vector2 directionFire2 = ColliderGameobject.transform.position - transform.position;
+            Vector2 directionTarget = ColliderGameobject.transform.position - transform.position;
             // Leash check. If the current distance differs from the distance at first contact by
             // 10 units or more, stop treating it as a target. This step still aims, but does not
             // move.
-            if (Mathf.Abs(directionFire2.magnitude - distanceColliderAndEnemy.magnitude) >= 10)
+            if (Mathf.Abs(directionTarget.magnitude - distanceColliderAndEnemy.magnitude) >= 10)
             {
                 _checkFire = false;
                 // _enemyRunFire stays set. The checks at the top of the next FixedUpdate decide
@@ -827,20 +827,20 @@ public class Enemy : MonoBehaviour
                 // Advance at full MovementSpeed along the rotated line to the target.
                 if (runFireForward)
                 {
-                    Vector2 speedRun2 = Quaternion.Euler(0, 0, rotateFire) * (1 / directionFire2.magnitude * directionFire2 * MovementSpeed);
+                    Vector2 speedChase = Quaternion.Euler(0, 0, rotateFire) * (1 / directionTarget.magnitude * directionTarget * MovementSpeed);
                     if (GetComponent<Rigidbody2D>() != null)
                     {
-                        GetComponent<Rigidbody2D>().velocity = speedRun2;
+                        GetComponent<Rigidbody2D>().velocity = speedChase;
                     }
                 }
                 else
                 {
                     // Retreat directly away at two thirds of MovementSpeed. Example: MovementSpeed
                     // 6 backs off at 4.
-                    Vector2 speedRun2 = Quaternion.Euler(0, 0, rotateFire) * (1 / directionFire2.magnitude * directionFire2 * (-MovementSpeed * 2 / 3));
+                    Vector2 speedChase = Quaternion.Euler(0, 0, rotateFire) * (1 / directionTarget.magnitude * directionTarget * (-MovementSpeed * 2 / 3));
                     if (GetComponent<Rigidbody2D>() != null)
                     {
-                        GetComponent<Rigidbody2D>().velocity = speedRun2;
+                        GetComponent<Rigidbody2D>().velocity = speedChase;
                     }
                 }
             }
